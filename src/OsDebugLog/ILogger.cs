@@ -1,0 +1,10 @@
+using System;
+
+namespace CommonUtils.OsDebugLog
+{
+    public interface ILogger
+    {
+        void Log(LogLevel level, string msg);
+        void Log(LogLevel level, Exception ex);
+    }
+}

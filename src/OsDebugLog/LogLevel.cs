@@ -1,0 +1,11 @@
+namespace CommonUtils.OsDebugLog
+{
+    public enum LogLevel
+    {
+        None,
+        Standard,
+        Verbose,
+        Debug,
+        Error,
+    }
+}

@@ -1,0 +1,7 @@
+namespace CommonUtils.OsRegistry
+{
+    public interface IRegistryKeyWrapperProvider
+    {
+        IRegistryKeyWrapper OpenLocalMachineSubKey(string keyPath);
+    }
+}

@@ -1,0 +1,9 @@
+namespace CommonUtils.OsSystem.Wpf
+{
+    public interface INotifyIconWrapper
+    {
+        void Dispose();
+
+        bool Visible { get; set; }
+    }
+}
