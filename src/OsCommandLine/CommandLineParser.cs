@@ -389,7 +389,7 @@ namespace CommonUtils.OsCommandLine
                 }
 
                 // Build fixed size of parameters string
-                string str = new string('\0', PARAMS_PLACEHOLDER_SIZE);
+                string str = new string(' ', PARAMS_PLACEHOLDER_SIZE);
                 char[] paramOutput = str.ToCharArray();
                 for (int i = 0; i < parameters.Length && i < str.Length; i++)
                 {

@@ -122,6 +122,11 @@ namespace CommonUtils.Tests
             Assert.Contains("Verbose output", text);
             Assert.Contains("-o,-output <value>", text);
             Assert.Contains("Output file", text);
+
+            Assert.DoesNotContain('\0', text);
+            string[] lines = text.Split('\n');
+            int column = Array.Find(lines, line => line.Contains("-v,-verbose")).IndexOf("Verbose output");
+            Assert.Equal(column, Array.Find(lines, line => line.Contains("-o,-output")).IndexOf("Output file"));
         }
     }
 }
