@@ -307,7 +307,7 @@ namespace CommonUtils.OsCommandLine
 
                 if (commandLineParameter is CommandLineValue)
                 {
-                    if (i + 1 < size && cmdLineArgs[i + 1][0] != '-' && cmdLineArgs[i + 1][0] != '/')
+                    if (i + 1 < size && cmdLineArgs[i + 1].Length > 0 && cmdLineArgs[i + 1][0] != '-' && cmdLineArgs[i + 1][0] != '/')
                     {
                         // Convert to CommandLineValue
                         CommandLineValue? commandLineValue = commandLineParameter as CommandLineValue;

@@ -61,6 +61,7 @@ namespace CommonUtils.Tests
         [InlineData(CommandLineParserReturnCode.PARAM_NOT_SET, "-x")]
         [InlineData(CommandLineParserReturnCode.ERROR_PARSING, "-o")]
         [InlineData(CommandLineParserReturnCode.ERROR_PARSING, "-o", "-v")]
+        [InlineData(CommandLineParserReturnCode.ERROR_PARSING, "-o", "")]
         [InlineData(CommandLineParserReturnCode.PARAM_INVALID, "verbose")]
         public void Parse_RejectsBadCommandLines(CommandLineParserReturnCode expected, params string[] args)
         {
