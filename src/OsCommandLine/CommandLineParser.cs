@@ -210,15 +210,15 @@ namespace CommonUtils.OsCommandLine
 
         public CommandLineParserReturnCode AddSwitch(string id, string parameters, string description)
         {
-            CommandLineSwitch ret = new CommandLineSwitch();
-            ret.Id = id;
-            ret.Description = description;
+            CommandLineSwitch commandLineSwitch = new CommandLineSwitch();
+            commandLineSwitch.Id = id;
+            commandLineSwitch.Description = description;
 
-            CommandLineParserReturnCode ret1 = AddSwitchValue(parameters, ret);
-            if (ret1 != CommandLineParserReturnCode.SUCCESS)
+            CommandLineParserReturnCode ret = AddSwitchValue(parameters, commandLineSwitch);
+            if (ret != CommandLineParserReturnCode.SUCCESS)
             {
-                Logger.Instance.Log(LogLevel.Error, $"Failed to add switch, error code: {ret1}");
-                return ret1;
+                Logger.Instance.Log(LogLevel.Error, $"Failed to add switch, error code: {ret}");
+                return ret;
             }
 
             return CommandLineParserReturnCode.SUCCESS;
@@ -226,15 +226,15 @@ namespace CommonUtils.OsCommandLine
 
         public CommandLineParserReturnCode AddValue(string id, string parameters, string description)
         {
-            CommandLineValue ret = new CommandLineValue();
-            ret.Id = id;
-            ret.Description = description;
+            CommandLineValue commandLineValue = new CommandLineValue();
+            commandLineValue.Id = id;
+            commandLineValue.Description = description;
 
-            CommandLineParserReturnCode ret1 = AddSwitchValue(parameters, ret);
-            if (ret1 != CommandLineParserReturnCode.SUCCESS)
+            CommandLineParserReturnCode ret = AddSwitchValue(parameters, commandLineValue);
+            if (ret != CommandLineParserReturnCode.SUCCESS)
             {
-                Logger.Instance.Log(LogLevel.Error, $"Failed to add value, error code: {ret1}");
-                return ret1;
+                Logger.Instance.Log(LogLevel.Error, $"Failed to add value, error code: {ret}");
+                return ret;
             }
 
             return CommandLineParserReturnCode.SUCCESS;
