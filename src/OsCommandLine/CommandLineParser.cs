@@ -159,15 +159,11 @@ namespace CommonUtils.OsCommandLine
 
         public CommandLineParserReturnCode GetSwitchDetails(string id, out CommandLineParameter commandLineSwitch)
         {
-            commandLineSwitch = new CommandLineSwitch();
-
             return GetParameterDetails<CommandLineSwitch>(id, out commandLineSwitch);
         }
 
         public CommandLineParserReturnCode GetValueDetails(string id, out CommandLineParameter commandLineValue)
         {
-            commandLineValue = new CommandLineValue();
-
             return GetParameterDetails<CommandLineValue>(id, out commandLineValue);
         }
 
