@@ -63,9 +63,9 @@ namespace CommonUtils.OsCommandLine
                 // Trim leading and trailing whitespace from parameter
                 parameters[i] = parameters[i].Trim();
 
-                string whitespace = WHITESPACE_CHARACTERS + "-/";
+                string invalidCharacters = WHITESPACE_CHARACTERS + "-/";
 
-                if (parameters[i].IndexOfAny(whitespace.ToCharArray()) >= 0)
+                if (parameters[i].IndexOfAny(invalidCharacters.ToCharArray()) >= 0)
                 {
                     Logger.Instance.Log(LogLevel.Error, $"parameter \"{parameters[i]}\" contains space");
                     return CommandLineParserReturnCode.ERROR_PARSING;
