@@ -135,7 +135,7 @@ namespace CommonUtils.OsSystem.Wpf
         public static extern bool EnableMenuItem(IntPtr hMenu, uint uIDEnableItem, uint uEnable);
 
         [DllImport("user32.dll")]
-        public static extern IntPtr DestroyMenu(IntPtr hWnd);
+        public static extern IntPtr DestroyMenu(IntPtr hMenu);
 
         [DllImport("user32.dll", SetLastError = true)]
         public static extern bool DestroyIcon(IntPtr hIcon);
